@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Common
+{
+
+    public static int cur_lv = 1;
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Data
+{
+    public bool[] level_lock_data;
+    public bool isTeaching;
+}
