@@ -20,7 +20,7 @@ public class GameLevel : MonoBehaviour
             }
         }
         Data data = Save.LoadPlaneJson();
-        for (int i = 0; i < lv.childCount; i++)
+        for (int i = 0; i < lv.childCount - 1; i++)
         {
             print(data.level_lock_data[i]);
             if (data.level_lock_data[i])
