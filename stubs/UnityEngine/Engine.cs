@@ -67,15 +67,11 @@ namespace UnityEngine.SceneManagement
         // Ends the current scene's objects, but those kept with DontDestroyOnLoad, and builds the scene.
         public static void LoadScene(string sceneName)
         {
-            Engine.objects.RemoveAll(o => !Root(o).dontDestroyOnLoad);
+            List<GameObject> kept = Engine.objects.Where(o => o.dontDestroyOnLoad).ToList();
+            Engine.objects.RemoveAll(o => !kept.Any(o.IsUnder));
             active = new Scene { name = sceneName };
             Console.WriteLine("[scene] " + sceneName);
             Engine.SceneBuilder(sceneName);
-        }
-
-        static GameObject Root(GameObject o)
-        {
-            return o.transform.parent == null ? o : Root(o.transform.parent.gameObject);
         }
     }
 }

@@ -18,6 +18,12 @@ namespace UnityEngine
             return Engine.objects.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.components).OfType<T>().FirstOrDefault();
         }
+
+        // Ends the object and its children.
+        public static void Destroy(GameObject target)
+        {
+            Engine.objects.RemoveAll(o => o.IsUnder(target));
+        }
     }
 
     public class GameObject : Object
@@ -33,6 +39,11 @@ namespace UnityEngine
             this.name = name;
             transform = new Transform { gameObject = this };
             Engine.objects.Add(this);
+        }
+
+        internal bool IsUnder(GameObject ancestor)
+        {
+            return this == ancestor || (transform.parent != null && transform.parent.gameObject.IsUnder(ancestor));
         }
 
         public bool activeSelf { get { return active; } }
