@@ -69,11 +69,6 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
-
         // Calls the method of that name, private ones too, on each script of this object.
         public void SendMessage(string methodName, object value)
         {
