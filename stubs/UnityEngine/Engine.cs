@@ -29,8 +29,8 @@ namespace UnityEngine
             {
                 behaviour.RunDueInvokes();
             }
-            // Where is lazy: a script whose scene an earlier one ended in this frame is skipped.
             behaviours = behaviours.Where(b => b.gameObject.activeInHierarchy).ToList();
+            // Where is lazy: a script whose scene an earlier one ended in this frame is skipped.
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started && objects.Contains(b.gameObject)))
             {
                 if (!behaviour.awake)

@@ -112,9 +112,9 @@ namespace UnityEngine
             return children[index];
         }
 
-        public Transform Find(string n)
+        public Transform Find(string childName)
         {
-            return children.FirstOrDefault(c => c.gameObject.name == n);
+            return children.FirstOrDefault(c => c.gameObject.name == childName);
         }
 
         public Vector3 localEulerAngles { get; set; }
