@@ -10,7 +10,7 @@ public static class Program
 {
     public static void Main()
     {
-        Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "save")).FullName + "/";
+        Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "save")).FullName;
         Engine.SceneBuilder = Scenes.Build;
         SceneManager.LoadScene(Scenes.Launch);
         Scenes.Run(0.2f);
@@ -50,7 +50,7 @@ public static class Program
         }
 
         Scenes.Run(0.1f);
-        Sees("the save: " + File.ReadAllText(Application.persistentDataPath + Save.save_path));
+        Sees("the save: " + File.ReadAllText(Path.Combine(Application.persistentDataPath, Save.save_path)));
         Find<Win>().WinButton(2);
         Scenes.Run(0.1f);
     }

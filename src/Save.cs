@@ -7,14 +7,14 @@ public class Save
     public static string save_path = "Train_Data.json";
     public static void SavePlaneJson(Data data)
     {
-        string path = Application.persistentDataPath + save_path;
+        string path = Path.Combine(Application.persistentDataPath, save_path);
         string jsondata = JsonUtility.ToJson(data, true);
         File.WriteAllText(path, jsondata);
     }
 
     public static Data LoadPlaneJson()
     {
-        string path = Application.persistentDataPath + save_path;
+        string path = Path.Combine(Application.persistentDataPath, save_path);
         if (File.Exists(path))
         {
             string json = File.ReadAllText(path);

@@ -15,7 +15,7 @@ public abstract class Game : IDisposable
 
     protected Game()
     {
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName + "/";
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         Engine.SceneBuilder = Scenes.Build;
         Time.timeScale = 1;
         AndroidActivity.Calls.Clear();

@@ -187,7 +187,7 @@ public class MenuTests : Game
         Data first = Save.LoadPlaneJson();
         Assert.Equal(new[] { true, false, false, false, false, false, false, false, false, false }, first.level_lock_data);
         Assert.False(first.isTeaching);
-        Assert.True(File.Exists(Application.persistentDataPath + "Train_Data.json"));
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Train_Data.json")));
         first.level_lock_data[4] = true;
         first.isTeaching = true;
         Save.SavePlaneJson(first);

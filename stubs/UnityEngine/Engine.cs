@@ -99,7 +99,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        // Set by the host, as the phone's storage is.
+        // Set by the host, as the phone's storage is: a folder with no separator at its end.
         public static string persistentDataPath = "";
     }
 
