@@ -30,10 +30,10 @@ public class GameLevel : MonoBehaviour
         }
     }
 
-    string nnn;
+    string level_name;
     public void LevelButton(string name)
     {
-        nnn = name;
+        level_name = name;
         if (lv.Find(name).GetChild(1).gameObject.activeSelf)
         {
             NeiGou.SetActive(true);
@@ -98,17 +98,17 @@ public class GameLevel : MonoBehaviour
 
     public void BBB()
     {
-        if (nnn != "Infinite")
+        if (level_name != "Infinite")
         {
             Data data = Save.LoadPlaneJson();
             print(data.level_lock_data);
-            if (!data.level_lock_data[(int)float.Parse(nnn) - 1])
+            if (!data.level_lock_data[(int)float.Parse(level_name) - 1])
             {
                 return;
             }
-            Common.cur_lv = (int)float.Parse(nnn);
+            Common.cur_lv = (int)float.Parse(level_name);
         }
-        switch (nnn)
+        switch (level_name)
         {
             case "1":
                 SceneManager.LoadScene("Level1");
@@ -153,7 +153,7 @@ public class GameLevel : MonoBehaviour
     public void UnlockLv()
     {
         Data data = Save.LoadPlaneJson();
-        int index = (int)float.Parse(nnn);
+        int index = (int)float.Parse(level_name);
         data.level_lock_data[index - 1] = true;
         Save.SavePlaneJson(data);
         SceneManager.LoadScene("Level" + index);
