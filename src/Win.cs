@@ -32,9 +32,9 @@ public class Win : MonoBehaviour
         
     }
 
-    public void WinButton(int name)
+    public void WinButton(int i)
     {
-        switch (name)
+        switch (i)
         {
             case 1:
                 SceneManager.LoadScene("Level" + Common.cur_lv);
